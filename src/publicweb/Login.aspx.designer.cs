@@ -1,0 +1,7 @@
+namespace myDataService.publicweb
+{
+    public partial class login
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
