@@ -9,8 +9,8 @@
 
 namespace myDataService
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     
     public partial class myDBEntities : ObjectContext
     {

@@ -8,8 +8,8 @@ namespace myDataService
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="myDBModel", Name="tabA")]
-    public partial class tabA : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="myDBModel", Name="tabA")]
+    public partial class tabA : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new tabA object.
@@ -27,14 +27,14 @@ namespace myDataService
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public string a
         {
             get { return _a; }
             set
             {
                 ReportPropertyChanging("a");
-                _a = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _a = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("a");
             }
         }
@@ -44,7 +44,7 @@ namespace myDataService
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute()]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute()]
         public global::System.String b
         {
             get
@@ -54,7 +54,7 @@ namespace myDataService
             set
             {
                 ReportPropertyChanging("b");
-                _b = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _b = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("b");
             }
         }
@@ -63,7 +63,7 @@ namespace myDataService
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute()]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute()]
         public global::System.String c
         {
             get
@@ -73,7 +73,7 @@ namespace myDataService
             set
             {
                 ReportPropertyChanging("c");
-                _c = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _c = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("c");
             }
         }
@@ -84,8 +84,8 @@ namespace myDataService
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="myDBModel", Name="tabX")]
-    public partial class tabX : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="myDBModel", Name="tabX")]
+    public partial class tabX : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new tabX object.
@@ -103,7 +103,7 @@ namespace myDataService
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         public global::System.String x
         {
             get
@@ -113,7 +113,7 @@ namespace myDataService
             set
             {
                 ReportPropertyChanging("x");
-                _x = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _x = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("x");
             }
         }
@@ -123,7 +123,7 @@ namespace myDataService
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute()]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute()]
         public global::System.String y
         {
             get
@@ -133,7 +133,7 @@ namespace myDataService
             set
             {
                 ReportPropertyChanging("y");
-                _y = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _y = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("y");
             }
         }
@@ -143,7 +143,7 @@ namespace myDataService
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute()]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute()]
         public global::System.String z
         {
             get
@@ -153,7 +153,7 @@ namespace myDataService
             set
             {
                 ReportPropertyChanging("z");
-                _z = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _z = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("z");
             }
         }

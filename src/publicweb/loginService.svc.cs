@@ -14,6 +14,9 @@ namespace myDataService.publicweb
             [OperationContract]
             public string login(string userID, string password)
             {
+                var request = OperationContext.Current.RequestContext;
+                var context = request.GetType().GetProperty("Context").GetValue(request, null);
+                HttpContext.Current = (HttpContext)context.GetType().GetProperty("Source").GetValue(context, null);
                 FormsAuthentication.SetAuthCookie("dbadmin", false);
                 return "ok";    
             }
