@@ -46,11 +46,12 @@ namespace System.Data.Services
 
 		public Stream ProcessRequest()
 		{
-			if (rules == null)
-			{
-				rules = new Dictionary<string, EntitySetRights>();
-				GetType().GetMethod("InitializeService").Invoke(null, new object[] { this });
-			}
+			lock (GetType())
+				if (rules == null)
+				{
+					rules = new Dictionary<string, EntitySetRights>();
+					GetType().GetMethod("InitializeService").Invoke(null, new object[] { this });
+				}
 			var request = WebOperationContext.Current.IncomingRequest;
 			var response = WebOperationContext.Current.OutgoingResponse;
 			var match = request.UriTemplateMatch;
