@@ -86,7 +86,7 @@ namespace System.Data.Services
 
 	public class DataServiceHostFactory : ServiceHostFactory
 	{
-		// Mono's .svc handler passes the last Factory it met on to later .svc files.
+		// Mono gives later .svc files the last Factory it met.
 		public override ServiceHostBase CreateServiceHost(string constructorString, Uri[] baseAddresses)
 		{
 			var type = Type.GetType(constructorString);

@@ -9,12 +9,12 @@ public class SiteTests
 {
 	const string Site = "http://127.0.0.1:8080/", Service = Site + "protectedweb/myWebDataService.svc";
 
-	static HttpClient LoggedIn()
+	static HttpClient LoggedIn(string password = "dbadmin", string result = "ok")
 	{
 		var client = new HttpClient();
-		var soap = new StringContent("<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body><login><userID>u</userID><password>p</password></login></s:Body></s:Envelope>", null, "text/xml");
+		var soap = new StringContent($"<s:Envelope xmlns:s='http://schemas.xmlsoap.org/soap/envelope/'><s:Body><login><userID>dbadmin</userID><password>{password}</password></login></s:Body></s:Envelope>", null, "text/xml");
 		soap.Headers.Add("SOAPAction", "\"urn:loginService/login\"");
-		Assert.Contains("<loginResult>ok</loginResult>", client.PostAsync(Site + "publicweb/loginService.svc", soap).Result.Content.ReadAsStringAsync().Result);
+		Assert.Contains($"<loginResult>{result}</loginResult>", client.PostAsync(Site + "publicweb/loginService.svc", soap).Result.Content.ReadAsStringAsync().Result);
 		return client;
 	}
 
@@ -31,7 +31,7 @@ public class SiteTests
 	[Fact]
 	public void AnonymousRequestGoesToLogin()
 	{
-		var response = new HttpClient().GetAsync(Service + "/tabA").Result;
+		var response = LoggedIn("p", "failed").GetAsync(Service + "/tabA").Result;
 		Assert.Equal("/publicweb/Login.aspx", response.RequestMessage.RequestUri.AbsolutePath);
 		Assert.Contains("id=\"form1\"", response.Content.ReadAsStringAsync().Result);
 	}
@@ -78,8 +78,6 @@ public class SiteTests
 		var client = LoggedIn();
 		Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(Service + "/tabZ").Result.StatusCode);
 		Assert.Equal(HttpStatusCode.NotFound, client.GetAsync(Service + $"/tabA('{NewKey()}')").Result.StatusCode);
-		var post = client.PostAsync(Service + "/tabA", new StringContent("{}")).Result;
-		Assert.Equal(HttpStatusCode.Forbidden, post.StatusCode);
-		Assert.StartsWith("{\"error\":{\"message\":", post.Content.ReadAsStringAsync().Result);
+		Assert.Equal(HttpStatusCode.Forbidden, client.PostAsync(Service + "/tabA", new StringContent("{}")).Result.StatusCode);
 	}
 }

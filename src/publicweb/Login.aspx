@@ -1,6 +1,6 @@
 <%@ Page Inherits="myDataService.publicweb.login" %>
 <html>
 <body>
-    <form id="form1" runat="server"></form>
+<form id="form1" runat="server"></form>
 </body>
 </html>

@@ -17,6 +17,8 @@ namespace myDataService.publicweb
                 var request = OperationContext.Current.RequestContext;
                 var context = request.GetType().GetProperty("Context").GetValue(request, null);
                 HttpContext.Current = (HttpContext)context.GetType().GetProperty("Source").GetValue(context, null);
+                if (!FormsAuthentication.Authenticate(userID, password))
+                    return "failed";
                 FormsAuthentication.SetAuthCookie("dbadmin", false);
                 return "ok";    
             }
